@@ -27,6 +27,21 @@ namespace CALVEZA.Common.Exceptions
         protected VerboseException(string message, Exception inner) : base(message, inner) { }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="VerboseException"/> class with a formatted message.
+        /// </summary>
+        /// <param name="message">The message format.</param>
+        /// <param name="args">The format arguments.</param>
+        protected VerboseException(string message, params object[] args) : base(GetSafeString(message, args)) { }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VerboseException"/> class with a formatted message.
+        /// </summary>
+        /// <param name="message">The message format.</param>
+        /// <param name="inner">The inner.</param>
+        /// <param name="args">The format arguments.</param>
+        protected VerboseException(string message, Exception inner, params object[] args) : base(GetSafeString(message, args), inner) { }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="VerboseException"/> class.
         /// </summary>
         /// <param name="info">The information.</param>

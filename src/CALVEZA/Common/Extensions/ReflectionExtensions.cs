@@ -243,7 +243,9 @@ namespace CALVEZA.Common.Extensions
             // obj must not be null. The properties come from the runtime type of obj, not from any
             // declared type.
             return obj.GetType()
-                .GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.SetProperty);
+                .GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(property => property.CanWrite)
+                .ToArray();
         }
 
         /// <summary>

@@ -1,0 +1,10 @@
+namespace CALVEZA.Common.Interop.Constants
+{
+    /// <summary>
+    /// WinINet option values for InternetSetOption.
+    /// </summary>
+    public enum InternetOption
+    {
+        ConnectRetries = 3
+    }
+}
