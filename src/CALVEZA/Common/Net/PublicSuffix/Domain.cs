@@ -41,6 +41,14 @@ namespace CALVEZA.Common.Net.PublicSuffix
         }
 
         /// <summary>
+        /// Initializes a new, valid instance of the <see cref="Domain"/> class with no parts.
+        /// </summary>
+        public Domain()
+        {
+            IsValid = true;
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="Domain"/> class.
         /// </summary>
         /// <param name="parts"></param>

@@ -26,7 +26,7 @@ namespace CALVEZA.Common.Net.PublicSuffix
         /// first use, and shared by all parser instances.
         /// </summary>
         private static readonly Lazy<RuleSet> _publicSuffix;
-        private readonly ConcurrentDictionary<string, bool> _publicSuffixCache;
+        private readonly ConcurrentDictionary<string, bool> _publicSuffixCache = new ConcurrentDictionary<string, bool>();
 
         /// <summary>
         /// Initializes the <see cref="PublicSuffixParser"/> type.

@@ -168,9 +168,10 @@ namespace CALVEZA.Common.Net.PublicSuffix.Rules
         public static string[] Canonicalize(string url)
         {
             // Throws UriFormatException on input it cannot parse, which is why callers check with
-            // Uri.TryCreate first. DnsSafeHost is lowercased and carries no port.
+            // Uri.TryCreate first. IdnHost is lowercased, carries no port and gives internationalized
+            // labels in the ASCII form that the rule names are stored in.
             Uri uri = new Uri(url);
-            return uri.DnsSafeHost.Split(StringExtensions.StringSplitDot).Reverse().ToArray();
+            return uri.IdnHost.Split(StringExtensions.StringSplitDot).Reverse().ToArray();
         }
     }
 }
