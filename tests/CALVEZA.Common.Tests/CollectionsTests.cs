@@ -57,6 +57,36 @@ namespace CALVEZA.Common.Tests
         }
     }
 
+    public class ConcurrentWeakSingleValueContainerTests
+    {
+        [Fact]
+        public void SharesInstancesUntilTheyAreCollected()
+        {
+            var container = new ConcurrentWeakSingleValueContainer<string>(StringComparer.Ordinal);
+            var first = container[new string('w', 2)];
+            Assert.Same(first, container[new string('w', 2)]);
+            Assert.Null(container[null]);
+
+            AddGarbage(container);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+            Assert.Equal(10, container.Trim());
+            var adopted = new string("dead0".ToCharArray());
+            Assert.Same(adopted, container[adopted]);
+
+            container.Clear();
+            var fresh = new string('w', 2);
+            Assert.Same(fresh, container[fresh]);
+            GC.KeepAlive(first);
+        }
+
+        private static void AddGarbage(ConcurrentWeakSingleValueContainer<string> container)
+        {
+            for (int i = 0; i < 10; i++) { var unused = container[new string(("dead" + i).ToCharArray())]; }
+        }
+    }
+
     public class HashingConcurrentDictionaryTests
     {
         [Fact]
