@@ -10,7 +10,6 @@ using CALVEZA.Common.Logging;
 using CALVEZA.Common.Logging.Internal;
 using CALVEZA.Common.Logging.Internal.Model;
 using CALVEZA.Common.Logging.Internal.Statistics;
-using CALVEZA.Common.Logging.Internal.Utility;
 using CALVEZA.Common.Logging.TraceListeners;
 
 namespace Tracing {
@@ -57,6 +56,40 @@ namespace Tracing {
         static DefaultActivityTracer() {
             DefaultSource = _instance.Value;
             AggregatedDefaultSource = _aggregatedInstance.Value;
+        }
+
+        public DefaultActivityTracer(string message)
+            : this(DefaultSource, EventTypes.Information, message) { }
+
+        public DefaultActivityTracer(TraceSource source)
+            : this(source, EventTypes.Information, source.Name) { }
+
+        public DefaultActivityTracer(TraceSource source, string message)
+            : this(source, EventTypes.Information, message) { }
+
+        public DefaultActivityTracer(string format, params object[] args)
+            : this(DefaultSource, EventTypes.Information, Format(format, args)) { }
+
+        public DefaultActivityTracer(EventTypes eventTypes, string format, params object[] args)
+            : this(DefaultSource, eventTypes, Format(format, args)) { }
+
+        /// <summary>
+        /// Reports the given duration instead of the measured one.
+        /// </summary>
+        public DefaultActivityTracer(EventTypes eventTypes, string message, double duration)
+            : this(DefaultSource, eventTypes, message) {
+            _preCalculatedDuration = duration;
+        }
+
+        private DefaultActivityTracer(TraceSource source, EventTypes eventTypes, string message)
+            : base(source, AggregatedDefaultSource, eventTypes, message) {
+            _defaultEventTypes = eventTypes;
+            _shouldLogDuration = !eventTypes.HasFlag(EventTypes.DurationNotExpected);
+            _startTicks = Stopwatch.GetTimestamp();
+        }
+
+        private static string Format(string format, object[] args) {
+            return args == null || args.Length == 0 ? format : string.Format(format, args);
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ namespace Tracing {
     using CALVEZA.Common.Logging.Internal;
     using CALVEZA.Common.Logging.Internal.Model;
     using CALVEZA.Common.Logging.Internal.Processor;
+    using CALVEZA.Common.Logging.Internal.Statistics;
 
     /// <summary>
     /// Attaches a consumer to <see cref="_blockingCollection"/> that processes and aggregates <see cref="LogItem"/>s
@@ -44,6 +45,19 @@ namespace Tracing {
 
         [NotNull]
         private readonly LogItemParser _logItemParser;
+
+        public LogStreamAggregator() {
+            _aggregators = new ILogStreamAggregator[] { new StreamingStatisticsAggregator() };
+            _tokenSource = new CancellationTokenSource();
+            _token = _tokenSource.Token;
+            // StartConsuming signals nothing outside a console application, so the event starts set there.
+            _consumerFinished = new ManualResetEvent(!ConsoleApplicationInformation.Instance.IsRunningConsoleApplication);
+            _activityNameStream = new MemoryStream();
+            _streamingDurationProcessor = new StreamingDurationProcessor(_activityNameStream);
+            _logItemParser = new LogItemParser();
+            // A dedicated thread, since StartConsuming names its thread.
+            _consumer = Task.Factory.StartNew(StartConsuming, CancellationToken.None, TaskCreationOptions.LongRunning, TaskScheduler.Default);
+        }
 
         [NotNull]
         public static BlockingCollection<string> GetPendingItems() {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CALVEZA.Common.Logging.Internal;
-using CALVEZA.Common.Logging.Internal.IO;
 using CALVEZA.Common.Logging.Internal.Model;
 using Tracing;
 

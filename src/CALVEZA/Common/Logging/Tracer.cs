@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using JetBrains.Annotations;
 
 using CALVEZA.Common.Extensions;
+using Tracing;
 
 namespace CALVEZA.Common.Logging {
     /// <summary>
@@ -43,6 +44,11 @@ namespace CALVEZA.Common.Logging {
         /// </summary>
         [NotNull]
         private static readonly ITracer _tracer = new Tracer();
+
+        /// <summary>
+        /// Traces to the default source, and aggregates through the aggregated default source.
+        /// </summary>
+        public Tracer() : this(DefaultActivityTracer.DefaultSource, DefaultActivityTracer.AggregatedDefaultSource) { }
 
         /// <summary>
         /// Either source may be null; see the notes on the fields for when each is dereferenced.

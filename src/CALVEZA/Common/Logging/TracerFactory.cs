@@ -104,6 +104,11 @@ namespace CALVEZA.Common.Logging
         public static string LogPath { get; set; }
 
         /// <summary>
+        /// Gets or sets a value indicating whether <see cref="ChangeListener"/> leaves the listeners as they are.
+        /// </summary>
+        public static bool DisableListeners { get; set; }
+
+        /// <summary>
         /// Does a calculated duration log write. Some LogFileEntryTypes aggregate the duration times.
         /// </summary>
         /// <param name="name">The name.</param>

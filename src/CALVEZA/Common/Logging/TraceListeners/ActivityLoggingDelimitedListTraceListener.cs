@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.IO;
 
 namespace CALVEZA.Common.Logging.TraceListeners {
     /// <summary>
@@ -10,6 +11,10 @@ namespace CALVEZA.Common.Logging.TraceListeners {
         }
 
         public ActivityLoggingDelimitedListTraceListener(string fileName, string name) : base(fileName, name) {
+            AddOutputOptions();
+        }
+
+        public ActivityLoggingDelimitedListTraceListener(TextWriter writer, string name) : base(writer, name) {
             AddOutputOptions();
         }
 
