@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics.Contracts;
 using System.IO;
 
 using JetBrains.Annotations;
@@ -15,12 +14,12 @@ namespace CALVEZA.Common.Logging.TraceListeners {
         private ZipStreamWriter _zipStreamWriter;
 
         protected CompressingConcurrentTextWriterTraceListener([NotNull] Func<string, string, TListener> writerFactory, string filename, string name) : base(writerFactory, filename, name) {
-            Contract.Requires<ArgumentException>(!string.IsNullOrEmpty(filename), "filename cannot be null or empty");
+            if (string.IsNullOrEmpty(filename)) throw new ArgumentException("filename cannot be null or empty");
             CreateZipWriter(filename);
         }
 
         private void CreateZipWriter(string filename) {
-            Contract.Requires<ArgumentException>(!string.IsNullOrEmpty(filename), "filename cannot be null or empty");
+            if (string.IsNullOrEmpty(filename)) throw new ArgumentException("filename cannot be null or empty");
             // Avoids overwriting an existing log by inserting a new GUID, e.g. "trace.log" becomes
             // "trace.<guid>.log".
             if (File.Exists(filename)) {
