@@ -32,7 +32,7 @@ namespace CALVEZA.Common.Logging.Internal.Scanner
     private IEnumerable<LogItem> Scan(string filename, LogStreamOperation scanType, Func<LogItem, bool> filter)
     {
       // Annotate writes output and has its own method, so this read-only path rejects it.
-      Requires<ArgumentException>(scanType != LogStreamOperation.Annotate, Strings.XmlLogFileScanner_Scan_InvalidScanType);
+      if (scanType == LogStreamOperation.Annotate) throw new ArgumentException(Strings.XmlLogFileScanner_Scan_InvalidScanType);
       long logItemCounter = 0L;
       // FileShare.ReadWrite lets a log that another process is still writing be read.
       using (FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
