@@ -10,6 +10,7 @@ using System.Threading;
 using CALVEZA.Common.ComponentModel;
 using CALVEZA.Common.Extensions;
 using CALVEZA.Common.Globalization;
+using CALVEZA.Common.IO;
 using HtmlAgilityPack;
 using Xunit;
 
@@ -173,6 +174,21 @@ namespace CALVEZA.Common.Tests
                 EventHandler<UnhandledExceptionEventArgs> typed = (sender, e) => raised.Set();
                 typed.RaiseAsync(this, new UnhandledExceptionEventArgs(null, false));
                 Assert.True(raised.Wait(5000));
+            }
+        }
+    }
+
+    public class MemoryStreamManagerTests
+    {
+        [Fact]
+        public void TheDefaultManagerHandsOutPooledStreams()
+        {
+            Assert.Same(MemoryStreamManager.Default, MemoryStreamManager.Default);
+            Assert.Equal(128 * 1024, MemoryStreamManager.Default.BlockSize);
+            using (var stream = MemoryStreamManager.Default.GetStream())
+            {
+                stream.WriteByte(1);
+                Assert.Equal(1, stream.Length);
             }
         }
     }

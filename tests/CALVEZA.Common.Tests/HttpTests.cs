@@ -57,7 +57,7 @@ namespace CALVEZA.Common.Tests
     public class HttpWebResponseExtensionsTests
     {
         [Fact]
-        public void ResponseAsRawListsStatusAndEachHeaderValue()
+        public async Task ResponseAsRawListsStatusAndEachHeaderValue()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -83,7 +83,7 @@ namespace CALVEZA.Common.Tests
                     Assert.Contains("X-Multi: a" + Environment.NewLine + "X-Multi: b" + Environment.NewLine, raw);
                     Assert.EndsWith(Environment.NewLine + Environment.NewLine, raw);
                 }
-                serve.Wait();
+                await serve;
             }
             finally
             {
