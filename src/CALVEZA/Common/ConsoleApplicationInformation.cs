@@ -7,7 +7,7 @@ namespace CALVEZA.Common
     /// <summary>
     /// Tells whether the process runs a console application.
     /// </summary>
-    public class ConsoleApplicationInformation
+    internal class ConsoleApplicationInformation
     {
         private const int WindowsConsoleSubsystem = 3;
         private readonly Lazy<bool> _isRunningConsoleApplication = new Lazy<bool>(ReadIsConsoleApplication);
