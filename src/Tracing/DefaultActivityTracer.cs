@@ -6,6 +6,7 @@ using System.Linq;
 
 using JetBrains.Annotations;
 
+using CALVEZA.Common.Extensions;
 using CALVEZA.Common.Logging;
 using CALVEZA.Common.Logging.Internal;
 using CALVEZA.Common.Logging.Internal.Model;
@@ -89,7 +90,7 @@ namespace Tracing {
         }
 
         private static string Format(string format, object[] args) {
-            return args == null || args.Length == 0 ? format : string.Format(format, args);
+            return args.IsNullOrEmpty() ? format : string.Format(format, args);
         }
 
         /// <summary>

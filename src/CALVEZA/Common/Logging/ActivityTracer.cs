@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using CALVEZA.Common.Logging.Internal;
 
 namespace CALVEZA.Common.Logging
 {
@@ -16,7 +17,7 @@ namespace CALVEZA.Common.Logging
         {
             _previousActivityId = Trace.CorrelationManager.ActivityId;
             Trace.CorrelationManager.ActivityId = Guid.NewGuid();
-            TraceEvent(eventTypes, 0, 1000, activityName);
+            TraceEvent(eventTypes, 0, Names.StartEventId, activityName);
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using CALVEZA.Common.Extensions;
 
 namespace CALVEZA.Common.Logging.TraceListeners {
     /// <summary>
@@ -71,7 +72,7 @@ namespace CALVEZA.Common.Logging.TraceListeners {
         }
 
         public override void TraceEvent(TraceEventCache eventCache, string source, TraceEventType eventType, int id, string format, params object[] args) {
-            TraceEvent(eventCache, source, eventType, id, args == null || args.Length == 0 ? format : string.Format(format, args));
+            TraceEvent(eventCache, source, eventType, id, args.IsNullOrEmpty() ? format : string.Format(format, args));
         }
 
         public override void TraceData(TraceEventCache eventCache, string source, TraceEventType eventType, int id, object data) {

@@ -12,9 +12,6 @@ namespace CALVEZA.Common.Logging.Internal.Processor
     /// </summary>
     internal class StreamingDurationProcessor : ILogStreamProcessor, ILogStreamAnnotator
     {
-        private const int StartEventId = 1000;
-        private const int DurationEventId = 1001;
-
         private readonly Dictionary<Guid, string> _activityNames = new Dictionary<Guid, string>();
         private readonly HashSet<string> _writtenNames = new HashSet<string>();
         private readonly Stream _activityNameStream;
@@ -27,7 +24,7 @@ namespace CALVEZA.Common.Logging.Internal.Processor
 
         public void Consume(LogItem logItem)
         {
-            if (logItem.Id != StartEventId) return;
+            if (logItem.Id != Names.StartEventId) return;
 
             _activityNames[logItem.ActivityId] = logItem.Message;
             if (TracerFactory.LogPath != null && _writtenNames.Add(logItem.Message))
@@ -39,7 +36,7 @@ namespace CALVEZA.Common.Logging.Internal.Processor
 
         public void Annotate(LogItem logItem)
         {
-            if (logItem.Id != DurationEventId) return;
+            if (logItem.Id != Names.DurationEventId) return;
 
             logItem.Duration = double.Parse(logItem.Message, CultureInfo.InvariantCulture);
             if (_activityNames.TryGetValue(logItem.ActivityId, out string name))

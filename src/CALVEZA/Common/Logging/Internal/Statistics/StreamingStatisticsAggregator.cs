@@ -9,14 +9,12 @@ namespace CALVEZA.Common.Logging.Internal.Statistics
     /// </summary>
     public class StreamingStatisticsAggregator : ILogStreamPeekableAggregator
     {
-        private const int StartEventId = 1000;
-
         private readonly object _lock = new object();
         private readonly Dictionary<object, LogItemStatistics> _statistics = new Dictionary<object, LogItemStatistics>();
 
         public void Consume(LogItem logItem)
         {
-            if (logItem.Id == StartEventId) return;
+            if (logItem.Id == Names.StartEventId) return;
 
             object key = logItem.ActivityName ?? logItem.Message;
             lock (_lock)
