@@ -31,7 +31,8 @@ namespace CALVEZA.Common.Tests
         [Fact]
         public void WeakContainerSharesInstancesAndTrimsDeadOnes()
         {
-            var container = new WeakSingleValueContainer<string>(StringComparer.Ordinal, value => new string(value.ToCharArray()));
+            var container = new WeakSingleValueContainer<string>(StringComparer.Ordinal, value => value == "rejected" ? "other" : new string(value.ToCharArray()));
+            Assert.Throws<InvalidOperationException>(() => container["rejected"]);
             var kept = container["kept"];
             Assert.Same(kept, container[new string("kept".ToCharArray())]);
             Assert.NotSame("kept", kept);

@@ -15,7 +15,8 @@ namespace CALVEZA.Common.Tests
         [InlineData("Sun, 06 Nov 1994 08:49 GMT")]
         [InlineData("06 Nov 1994 08:49:37 GMT")]
         [InlineData("Sun Nov 6 08:49:37 1994")]
-        [InlineData("Sun Nov 6 08:49:37 1994 GMT")]
+        [InlineData("Sun Nov  6 08:49:37 1994")]
+        [InlineData("Sun Nov  6 08:49:37 1994 GMT")]
         public void ParsesEachHttpDateFormat(string value)
         {
             Assert.True(HttpWebRequestExtensions.TryParseHttpDate(value, out var date));

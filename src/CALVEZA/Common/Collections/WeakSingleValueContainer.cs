@@ -97,6 +97,24 @@ namespace CALVEZA.Common.Collections
                     index = slot.IndexNext;
                 }
 
+                // insert
+                T item;
+
+                if (_keyCreator != null)
+                {
+                    item = _keyCreator(value);
+
+                    // sanity check
+                    if ((_comparer.GetHashCode(item) & int.MaxValue) != hashCode || !_comparer.Equals(item, value))
+                    {
+                        throw new InvalidOperationException("keyCreator must not return a different key from the given value.");
+                    }
+                }
+                else
+                {
+                    item = value;
+                }
+
                 // not found in the bucket and there are free slots
                 if (_indexFirstFree >= 0)
                 {
@@ -116,24 +134,6 @@ namespace CALVEZA.Common.Collections
 
                     index = _usedSlotsCount;
                     _usedSlotsCount++;
-                }
-
-                // insert
-                T item;
-
-                if (_keyCreator != null)
-                {
-                    item = _keyCreator(value);
-
-                    // sanity check
-                    if ((_comparer.GetHashCode(item) & int.MaxValue) != hashCode || !_comparer.Equals(item, value))
-                    {
-                        throw new InvalidOperationException("keyCreator must not return a different key from the given value.");
-                    }
-                }
-                else
-                {
-                    item = value;
                 }
 
                 _slots[index].HashCode = hashCode;

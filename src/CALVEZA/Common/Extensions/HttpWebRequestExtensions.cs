@@ -24,7 +24,7 @@ namespace CALVEZA.Common.Extensions
         };
 
         /// <summary>
-        /// A single d accepts a one- or two-digit day.
+        /// A single d accepts a one- or two-digit day; a one-digit day is padded with a space.
         /// </summary>
         private const string AscTimeFormat = "ddd MMM d HH:mm:ss yyyy";
 
@@ -174,7 +174,7 @@ namespace CALVEZA.Common.Extensions
 
             // This is the last resort: the asctime layout, tried on the text after the GMT
             // spelling has been rewritten.
-            return DateTime.TryParseExact(value, AscTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal, out date);
+            return DateTime.TryParseExact(value, AscTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AllowInnerWhite, out date);
         }
     }
 }
