@@ -28,6 +28,7 @@ namespace CALVEZA.Common.Tests
             source.TraceEvent(TraceEventType.Information, 1000, "work \u0001 started");
             source.TraceEvent((TraceEventType)(EventTypes.Warning | EventTypes.DurationNotExpected), 7, "careful");
             source.TraceEvent(TraceEventType.Information, 1001, "12.5");
+            source.TraceEvent(TraceEventType.Error, -1, "failed");
             listener.Close();
             // An element that the parser cannot read.
             File.AppendAllText(_scanner.Filename, "<E2ETraceEvent xmlns=\"http://schemas.microsoft.com/2004/06/E2ETraceEvent\"><System/></E2ETraceEvent>");
@@ -47,7 +48,7 @@ namespace CALVEZA.Common.Tests
             try
             {
                 var all = _scanner.Consume(null).ToList();
-                Assert.Equal(new[] { 1000, 7, 1001 }, all.Select(item => item.Id));
+                Assert.Equal(new[] { 1000, 7, 1001, -1 }, all.Select(item => item.Id));
                 Assert.Equal("work . started", all[0].Message);
                 Assert.Equal("scanned", all[0].Source);
                 Assert.Equal(_activity, all[1].ActivityId);
@@ -59,7 +60,7 @@ namespace CALVEZA.Common.Tests
             {
                 Console.SetOut(console);
             }
-            Assert.Contains("Consume: finished after 4 items", output.ToString());
+            Assert.Contains("Consume: finished after 5 items", output.ToString());
         }
 
         [Fact]
@@ -67,15 +68,16 @@ namespace CALVEZA.Common.Tests
         {
             var yielded = _scanner.Annotate(item =>
             {
-                if (item.Id != 1001) return false;
+                if (item.Id != 1001) return item.Id == -1;
                 item.Duration = 12.5;
                 item.ActivityName = "work";
                 return true;
             }).ToList();
-            Assert.Equal(3, yielded.Count);
+            Assert.Equal(4, yielded.Count);
 
-            _scanner.Filename = _scanner.AnnotatedFilename;
-            var annotated = Assert.Single(_scanner.ConsumeAnnotated());
+            var read = _scanner.ConsumeAnnotated().ToList();
+            Assert.Equal(new[] { 1001, -1 }, read.Select(item => item.Id));
+            var annotated = read[0];
             Assert.Equal(1001, annotated.Id);
             Assert.Equal(12.5, annotated.Duration);
             Assert.Equal("work", annotated.ActivityName);

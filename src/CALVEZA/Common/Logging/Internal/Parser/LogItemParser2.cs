@@ -27,7 +27,7 @@ namespace CALVEZA.Common.Logging.Internal.Parser
         XElement system = element.Element(SystemNamespace + Tags.system);
         var logItem = new LogItem
         {
-          Id = int.Parse(system.Element(SystemNamespace + Tags.eventId).Value, CultureInfo.InvariantCulture),
+          Id = (int)uint.Parse(system.Element(SystemNamespace + Tags.eventId).Value, CultureInfo.InvariantCulture),
           EventTypes = (EventTypes)Enum.Parse(typeof(EventTypes), system.Element(SystemNamespace + Tags.subType).Attribute(Tags.name).Value),
           DateTime = DateTime.Parse(system.Element(SystemNamespace + Tags.timeCreated).Attribute(Tags.systemTime).Value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind),
           Source = system.Element(SystemNamespace + Tags.source).Attribute(Tags.name).Value,
@@ -56,7 +56,7 @@ namespace CALVEZA.Common.Logging.Internal.Parser
     {
       var element = new XElement(ItemNamespace + Tags.item,
         new XElement(SystemNamespace + Tags.system,
-          new XElement(SystemNamespace + Tags.eventId, logItem.Id.ToString(CultureInfo.InvariantCulture)),
+          new XElement(SystemNamespace + Tags.eventId, ((uint)logItem.Id).ToString(CultureInfo.InvariantCulture)),
           new XElement(SystemNamespace + Tags.subType, new XAttribute(Tags.name, ((TraceEventType)logItem.EventTypes).ToString()), 0),
           new XElement(SystemNamespace + Tags.timeCreated, new XAttribute(Tags.systemTime, logItem.DateTime.ToString("o", CultureInfo.InvariantCulture))),
           new XElement(SystemNamespace + Tags.source, new XAttribute(Tags.name, logItem.Source ?? string.Empty)),

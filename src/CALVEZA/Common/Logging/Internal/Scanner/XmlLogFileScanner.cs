@@ -136,7 +136,7 @@ namespace CALVEZA.Common.Logging.Internal.Scanner
 
     public IEnumerable<LogItem> ConsumeAnnotated()
     {
-      return Scan(Filename, LogStreamOperation.ConsumeAnnotated, null);
+      return Scan(AnnotatedFilename, LogStreamOperation.ConsumeAnnotated, null);
     }
   }
 }
