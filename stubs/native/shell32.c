@@ -1,7 +1,9 @@
 /* Stand-in for shell32.dll's SHFileOperationW, built into libshell32.so for ShellFileOperation
  * under Mono. It does FO_MOVE for real: each path of the double-null list in pFrom is moved to
  * pTo (into it when pTo is a folder or there are several paths), creating missing destination
- * folders. Strings arrive as UTF-16 (CharSet.Unicode). Returns 0 on success, else an errno value. */
+ * folders; a file or folder moved to another file system is copied, then removed. Strings
+ * arrive as UTF-16 (CharSet.Unicode). Returns 0 on success, else an errno value. */
+#include <dirent.h>
 #include <errno.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -60,14 +62,38 @@ static int make_dirs(const char *dir) {
     return 0;
 }
 
-static int copy_file(const char *from, const char *to) {
+/* Copies a file, or a folder with all it holds, to another file system. The source is removed
+ * only once its copy is complete. */
+static int copy_tree(const char *from, const char *to) {
+    struct stat st;
+    int result = 0;
+    if (lstat(from, &st) != 0) return errno;
+    if (S_ISDIR(st.st_mode)) {
+        DIR *dir = opendir(from);
+        struct dirent *entry;
+        if (!dir) return errno;
+        if (mkdir(to, st.st_mode & 07777) != 0 && errno != EEXIST) result = errno;
+        while (!result && (entry = readdir(dir)) != NULL) {
+            if (!strcmp(entry->d_name, ".") || !strcmp(entry->d_name, "..")) continue;
+            char *f = malloc(strlen(from) + strlen(entry->d_name) + 2), *t = malloc(strlen(to) + strlen(entry->d_name) + 2);
+            sprintf(f, "%s/%s", from, entry->d_name);
+            sprintf(t, "%s/%s", to, entry->d_name);
+            result = copy_tree(f, t);
+            free(f);
+            free(t);
+        }
+        closedir(dir);
+        return result ? result : rmdir(from) == 0 ? 0 : errno;
+    }
     FILE *in = fopen(from, "rb"), *out = in ? fopen(to, "wb") : NULL;
     char buffer[65536];
     size_t n;
-    if (!out) { if (in) fclose(in); return errno; }
-    while ((n = fread(buffer, 1, sizeof buffer, in)) > 0) fwrite(buffer, 1, n, out);
+    if (!out) { result = errno; if (in) fclose(in); return result; }
+    while (!result && (n = fread(buffer, 1, sizeof buffer, in)) > 0) if (fwrite(buffer, 1, n, out) != n) result = EIO;
+    if (ferror(in)) result = EIO;
     fclose(in);
-    return fclose(out) == 0 && unlink(from) == 0 ? 0 : errno;
+    if (fclose(out) != 0 && !result) result = errno;
+    return result ? result : unlink(from) == 0 ? 0 : errno;
 }
 
 static int move_one(const char *from, const char *to) {
@@ -77,7 +103,7 @@ static int move_one(const char *from, const char *to) {
     free(parent);
     if (result) return result;
     if (rename(from, to) == 0) return 0;
-    return errno == EXDEV ? copy_file(from, to) : errno;
+    return errno == EXDEV ? copy_tree(from, to) : errno;
 }
 
 int SHFileOperationW(SHFILEOPSTRUCTW *op) {

@@ -118,6 +118,7 @@ namespace CALVEZA.Common.Tests
             {
                 Marshal.WriteInt32(value, 3);
                 Assert.True(BrowserOptionManager.InternetSetOption(IntPtr.Zero, 81, value, 4));
+                Assert.False(BrowserOptionManager.InternetSetOption(IntPtr.Zero, 39, value, 4));
             }
             finally
             {
