@@ -125,6 +125,7 @@ namespace CALVEZA.Common.Tests
             const EventTypes aggregated = EventTypes.Information | EventTypes.PreferAggregated;
             const string name = "say \"hi\"; bye";
             Guid slowest;
+            using (TracerFactory.Start(aggregated, "two\nlines")) { }
             using (TracerFactory.Start(aggregated, name)) { }
             using (TracerFactory.Start(aggregated, name))
             {

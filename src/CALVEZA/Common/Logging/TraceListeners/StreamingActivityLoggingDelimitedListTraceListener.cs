@@ -14,14 +14,33 @@ namespace CALVEZA.Common.Logging.TraceListeners {
 
             public override Encoding Encoding => Encoding.UTF8;
 
+            /// <summary>
+            /// A line break inside a record is escaped as <see cref="ConcurrentDelimitedListTraceListener"/>
+            /// escapes it, so that a record is always one line.
+            /// </summary>
             public override void Write(char value) {
                 lock (_line) {
                     if (value == '\n') {
-                        LogStreamAggregator.GetPendingItems().Add(_line.ToString().TrimEnd('\r'));
-                        _line.Clear();
+                        _line.Append("%EOL.SEQ%");
+                    } else if (value == '\r') {
+                        _line.Append("%CR%");
                     } else {
                         _line.Append(value);
                     }
+                }
+            }
+
+            /// <summary>
+            /// The record's own line end finishes it. Outside a console application no consumer runs,
+            /// so nothing is added.
+            /// </summary>
+            public override void WriteLine(string value) {
+                lock (_line) {
+                    Write(value);
+                    if (ConsoleApplicationInformation.Instance.IsRunningConsoleApplication) {
+                        LogStreamAggregator.GetPendingItems().Add(_line.ToString());
+                    }
+                    _line.Clear();
                 }
             }
         }
