@@ -20,9 +20,9 @@ namespace CALVEZA.Common.Logging.TraceListeners {
 
         private void CreateZipWriter(string filename) {
             if (string.IsNullOrEmpty(filename)) throw new ArgumentException("filename cannot be null or empty");
-            // Avoids overwriting an existing log by inserting a new GUID, e.g. "trace.log" becomes
-            // "trace.<guid>.log".
-            if (File.Exists(filename)) {
+            // Avoids overwriting an existing log, plain or archived, by inserting a new GUID, e.g.
+            // "trace.log" becomes "trace.<guid>.log".
+            if (File.Exists(filename) || File.Exists(filename + ".zip")) {
                 string extension = Path.GetExtension(filename).TrimStart(StringExtensions.StringSplitDot);
                 filename = Path.ChangeExtension(filename, $"{Guid.NewGuid():N}.{extension}");
             }
