@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using CALVEZA.Common.Collections;
 using CALVEZA.Common.Collections.ObjectModel;
+using CALVEZA.Common.Utilities;
 using Xunit;
 
 namespace CALVEZA.Common.Tests
@@ -55,6 +57,24 @@ namespace CALVEZA.Common.Tests
             var first = container[new string('b', 2)];
             Assert.Same(first, container[new string('b', 2)]);
             Assert.Null(container[null]);
+            AssertRacingLookupsShareOneInstance(container);
+        }
+
+        internal static void AssertRacingLookupsShareOneInstance(ISingleValueContainer<string> container)
+        {
+            var results = new string[2];
+            using (var barrier = new Barrier(2))
+            {
+                for (int round = 0; round < 2000; round++)
+                {
+                    var racer = new Thread(() => { barrier.SignalAndWait(); results[1] = container[new string(("race" + round).ToCharArray())]; });
+                    racer.Start();
+                    barrier.SignalAndWait();
+                    results[0] = container[new string(("race" + round).ToCharArray())];
+                    racer.Join();
+                    Assert.Same(results[0], results[1]);
+                }
+            }
         }
     }
 
@@ -80,6 +100,7 @@ namespace CALVEZA.Common.Tests
             var fresh = new string('w', 2);
             Assert.Same(fresh, container[fresh]);
             GC.KeepAlive(first);
+            SingleValueContainerTests.AssertRacingLookupsShareOneInstance(container);
         }
 
         private static void AddGarbage(ConcurrentWeakSingleValueContainer<string> container)

@@ -32,10 +32,8 @@ namespace CALVEZA.Common.Collections
 
                 if (_dictionary.TryGetValue(value, out realvalue)) return realvalue;
 
-                // value not found, so add it
-                _dictionary[value] = value;
-
-                return value;
+                // value not found, so add it, unless an equal value raced in first
+                return _dictionary.GetOrAdd(value, value);
             }
         }
 

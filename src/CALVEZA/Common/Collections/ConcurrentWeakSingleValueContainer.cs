@@ -31,9 +31,13 @@ namespace CALVEZA.Common.Collections
 
                 T realvalue;
 
-                if (_dictionary.TryGetValue(value, out realvalue)) return realvalue;
+                // One lock around the look-up and the store, so racing equal values share one instance.
+                lock (_dictionary)
+                {
+                    if (_dictionary.TryGetValue(value, out realvalue)) return realvalue;
 
-                _dictionary[value] = value;
+                    _dictionary[value] = value;
+                }
 
                 return value;
             }
