@@ -132,6 +132,7 @@ namespace CALVEZA.Common.Tests
             Assert.Equal(new[] { "Name" }, Array.ConvertAll(ReflectionExtensions.GetPublicInstanceWritablePropertyInfos(new Sample()), p => p.Name));
             Assert.Contains("urn:test:order", typeof(ReflectionExtensionsTests).Assembly.GetManifestResourceString("order.xsd"));
             Assert.Null(typeof(ReflectionExtensionsTests).Assembly.GetManifestResourceString("missing"));
+            Assert.Contains("co.uk", typeof(ReflectionExtensions).Assembly.GetManifestResourceString("public_suffix_list.dat"));
         }
     }
 

@@ -22,10 +22,11 @@ namespace CALVEZA.Common.Extensions
         /// </returns>
         public static string GetManifestResourceString(this Assembly assembly, string name)
         {
-            // GetManifestResourceStream matches the full manifest name exactly and
-            // case-sensitively, so a bare suffix finds nothing. A using statement accepts a null
+            // GetManifestResourceStream matches the full manifest name exactly, so the name that
+            // ends with the given suffix is looked up first. A using statement accepts a null
             // stream, which lets the check inside return null for a missing resource.
-            using (var stream = assembly.GetManifestResourceStream(name))
+            name = assembly.GetManifestResourceNames().FirstOrDefault(resource => resource.EndsWith(name, StringComparison.Ordinal));
+            using (var stream = name == null ? null : assembly.GetManifestResourceStream(name))
             {
                 if (stream == null)
                 {
