@@ -27,6 +27,7 @@ namespace CALVEZA.Common.Tests
             Assert.Equal("value", "key=value".GetAfter("="));
             Assert.Equal("plain", "plain".GetAfter("="));
             Assert.Equal("a/", "a///".TrimEndExcessive("/"));
+            Assert.Equal("a", "a".TrimEndExcessive(""));
             Assert.Equal("a/b", "a////b".ReplaceRecursively("//", "/"));
             Assert.Throws<ArgumentException>(() => "a".ReplaceRecursively("ab", "xab"));
             Assert.Equal("c", "a".ReplaceEach("a", "b", "b", "c"));

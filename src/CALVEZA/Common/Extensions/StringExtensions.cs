@@ -387,7 +387,8 @@ namespace CALVEZA.Common.Extensions
         {
             if (value == null)
                 throw new ArgumentNullException("value");
-            if (string.IsNullOrEmpty(thisString))
+            // An empty value is never excess: every string ends with it.
+            if (string.IsNullOrEmpty(thisString) || value.Length == 0)
                 return thisString;
 
             // Two copies at the end mean excess, and one trailing copy is kept: "a///" with "/"
