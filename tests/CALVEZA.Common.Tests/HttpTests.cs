@@ -119,4 +119,16 @@ namespace CALVEZA.Common.Tests
             Assert.Throws<ArgumentNullException>(() => new HtmlManipulator(""));
         }
     }
+
+    public class HtmlConstantsTests
+    {
+        [Fact]
+        public void NamesHoldsEveryDeclaredName()
+        {
+            foreach (var field in typeof(HtmlConstants).GetFields())
+            {
+                if (field.IsLiteral) Assert.Contains((string)field.GetValue(null), HtmlConstants.Names);
+            }
+        }
+    }
 }
