@@ -55,6 +55,8 @@ namespace CALVEZA.Common.Tests
             var validator = new XmlValidator(XmlSerialization.GetManifestSchemasSet(typeof(XmlValidatorTests).Assembly, "order.xsd"));
             Assert.True(validator.ValidateXml("<Order xmlns=\"urn:test:order\"><Id>1</Id><Item>a</Item></Order>", new XmlReaderSettings(), true));
             Assert.False(validator.ValidateXml("<Order xmlns=\"urn:test:order\"><Item>a</Item></Order>", new XmlReaderSettings(), true));
+            var warnings = new XmlReaderSettings { ValidationFlags = System.Xml.Schema.XmlSchemaValidationFlags.ReportValidationWarnings };
+            Assert.True(validator.ValidateXml("<Other xmlns=\"urn:test:other\"/>", warnings, true));
             Assert.NotEmpty(validator.ToString());
             Assert.Throws<MalFormedXmlException>(() => validator.ValidateXml("<Order/>", new XmlReaderSettings(), true));
             Assert.Throws<MalFormedXmlException>(() => validator.ValidateXml("<Order>", new XmlReaderSettings(), false));

@@ -157,7 +157,9 @@ namespace CALVEZA.Common.Xml
 
         private void ValidationCallBack(object sender, ValidationEventArgs e)
         {
-            Exceptions.Add(e);
+            // Warnings are not errors; only errors make the document invalid.
+            if (e.Severity == XmlSeverityType.Error)
+                Exceptions.Add(e);
         }
     }
 }
