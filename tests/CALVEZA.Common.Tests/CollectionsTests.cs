@@ -151,15 +151,20 @@ namespace CALVEZA.Common.Tests
         private class Pool : CachePool<Resource>
         {
             public int Created;
+            public bool Fail;
             public Pool(int count) : base(count) { }
-            protected override Resource Create() { Created++; return new Resource(); }
+            protected override Resource Create() { if (Fail) throw new InvalidOperationException(); Created++; return new Resource(); }
             protected override void Reset(Resource obj) => obj.Resets++;
         }
 
         [Fact]
         public void ReleasedObjectsAreReusedAndDisposedWithThePool()
         {
-            var pool = new Pool(2);
+            var pool = new Pool(2) { Fail = true };
+            // A failed Create gives its slot back, or the acquisitions below would wait for ever.
+            Assert.Throws<InvalidOperationException>(() => pool.TryAcquire(out _));
+            Assert.Throws<InvalidOperationException>(() => pool.TryAcquire(out _));
+            pool.Fail = false;
             Assert.True(pool.TryAcquire(out var a));
             Assert.True(pool.TryAcquire(out var b));
             pool.Release(a);

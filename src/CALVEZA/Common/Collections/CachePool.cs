@@ -82,8 +82,17 @@ namespace CALVEZA.Common.Collections
             lock (_listLock)
             {
                 // Objects are created only when none are idle. With count 3, Create runs at most 3
-                // times.
-                var objectToAdd = _availableObjects.Count == 0 ? Create() : _availableObjects.Pop();
+                // times. A Create that throws gives its slot back.
+                T objectToAdd;
+                try
+                {
+                    objectToAdd = _availableObjects.Count == 0 ? Create() : _availableObjects.Pop();
+                }
+                catch
+                {
+                    _semaphore?.Release();
+                    throw;
+                }
 
                 _activeObjects.Add(objectToAdd);
                 item = objectToAdd;
