@@ -22,7 +22,7 @@ namespace Tracing {
     /// </summary>
     internal class DefaultActivityTracer : ActivityTracer {
         /// <summary>
-        /// Raw Stopwatch ticks, converted through TimeSpan.FromTicks in Dispose.
+        /// Raw Stopwatch ticks, converted to milliseconds by Stopwatch.Frequency in Dispose.
         /// </summary>
         private readonly long _startTicks;
 
@@ -99,7 +99,7 @@ namespace Tracing {
         protected override void Dispose(bool disposing) {
             if (_shouldLogDuration) {
                 double milliseconds = (!_preCalculatedDuration.HasValue
-                    ? TimeSpan.FromTicks(Stopwatch.GetTimestamp() - _startTicks).TotalMilliseconds
+                    ? (Stopwatch.GetTimestamp() - _startTicks) * 1000.0 / Stopwatch.Frequency
                     : _preCalculatedDuration.Value);
                 TraceDurationInformation(_defaultEventTypes, milliseconds);
             }
