@@ -70,9 +70,8 @@ namespace CALVEZA.Common.Net.PublicSuffix
             Domain d = _publicSuffix.Value.Search(url);
 
             // Only an input that matched as nothing but a suffix counts, e.g. "co.uk". Uri
-            // lowercases the host, so input with upper-case letters never equals the parsed suffix
-            // here.
-            value = string.IsNullOrEmpty(d.MainDomain) && string.IsNullOrEmpty(d.SubDomain) && d.TopLevelDomain == domain;
+            // lowercases the host, so the input is compared ignoring case.
+            value = string.IsNullOrEmpty(d.MainDomain) && string.IsNullOrEmpty(d.SubDomain) && string.Equals(d.TopLevelDomain, domain, StringComparison.OrdinalIgnoreCase);
             _publicSuffixCache.TryAdd(domain, value);
 
             return value;
