@@ -139,6 +139,8 @@ namespace Tracing {
             _consumerFinished.WaitOne();
             CompleteConsumption();
             _activityNameStream?.Dispose();
+            _consumerFinished.Dispose();
+            _tokenSource.Dispose();
         }
     }
 }
